@@ -29,8 +29,7 @@ namespace NoRichText
             }
 
             // Crates that are added after startup are cleaned by this handler.
-            System.Action<Barcode> onCrateAdded = (System.Action<Barcode>)OnCrateAdded;
-            instance.OnCrateAdded += onCrateAdded;
+            instance.OnCrateAdded += (System.Action<Barcode>)OnCrateAdded;
         }
 
         private void OnCrateAdded(Barcode barcode)
