@@ -16,7 +16,7 @@ namespace NoRichText
             Category = MelonPreferences.CreateCategory("NoRichText");
             LogOnClean = Category.CreateEntry("LogOnClean", false);
             Category.SaveToFile(false);
-            AssetWarehouse.OnReady((System.Action)(OnWarehouseReady));
+            AssetWarehouse.OnReady((System.Action)OnWarehouseReady);
         }
 
         private void OnWarehouseReady()
