@@ -25,9 +25,9 @@ public class MelonPreferences_Category(string Identifier)
     private const string FilePath = "UserData/MelonPreferences.cfg";
     private readonly List<object> Entries = [];
 
-    public MelonPreferences_Entry<T> CreateEntry<T>(string identifier, T default_value)
+    public MelonPreferences_Entry<T> CreateEntry<T>(string identifier, T defaultValue)
     {
-        var entry = new MelonPreferences_Entry<T>(identifier) { Value = default_value };
+        var entry = new MelonPreferences_Entry<T>(identifier) { Value = defaultValue };
         foreach (var line in File.Exists(FilePath) ? File.ReadAllLines(FilePath) : [])
         {
             var parts = line.Split('=');
@@ -40,7 +40,7 @@ public class MelonPreferences_Category(string Identifier)
         return entry;
     }
 
-    public void SaveToFile(bool printmsg)
+    public void SaveToFile(bool printMessage)
     {
         Directory.CreateDirectory("UserData");
         File.WriteAllText(FilePath, $"[{Identifier}]\n{string.Join("\n", Entries)}\n");
